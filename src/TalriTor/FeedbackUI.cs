@@ -38,7 +38,7 @@ namespace TalriTor
 				{
 					// Encode before inserting breaks, else the tags would be escaped and user
 					// markup would render.
-					string Html = Encoder.GetString(RUI.ExtractBytes("HTML.FeedbackReport.html"), Encoding.UTF8)
+					string Html = Encoding.UTF8.GetString(RUI.ExtractBytes("HTML.FeedbackReport.html"))
 						.Replace("%FB_SUBJECT%", WebUtility.HtmlEncode(Title).Replace("\n", @"</br>"))
 						.Replace("%FB_MESSAGE%", WebUtility.HtmlEncode(Report).Replace("\n", @"</br>"))
 						.Replace("%CLIENT_NAME%", WebUtility.HtmlEncode(Global.Username))
